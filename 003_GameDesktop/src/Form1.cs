@@ -1,0 +1,36 @@
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace GameDesktop
+{
+    public class Form1 : GameForm.GameFormBase
+    {
+        public Form1()
+        {
+            components = null;
+            Text = "Desktop Game";
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            // Components are disposed only on an explicit Dispose call, not from a finalizer, and
+            // only when the container exists.
+            if ((disposing && (components != null))) components.Dispose();
+
+            base.Dispose(disposing);
+        }
+
+        #region Windows Form Designer generated code
+        private void InitializeComponent()
+        {
+            components = new global::System.ComponentModel.Container();
+            Size = new global::System.Drawing.Size(300, 300);
+            Text = "Form1";
+        }
+        #endregion
+        /// <summary>
+        /// Runs the message loop until this window closes.
+        /// </summary>
+        private static void Main() { global::System.Windows.Forms.Application.Run(new global::GameDesktop.Form1()); }
+    }
+}

@@ -1,0 +1,10 @@
+namespace GameGraphicsHelpers.Panels
+{
+    /// <summary>
+    /// Base type for game pieces.
+    /// </summary>
+    public abstract class GamePieceBase
+    {
+        protected GamePieceBase() : base() { }
+    }
+}

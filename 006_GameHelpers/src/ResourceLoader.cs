@@ -1,0 +1,70 @@
+namespace GameHelpers {
+    using System;
+    using System.Reflection;
+    using System.Resources;
+    using System.Text;
+    using System.Collections;
+    using System.Globalization;
+
+    /// <summary>
+    /// Loads and caches resource managers and their strings.
+    /// </summary>
+    public abstract class ResourceLoader {
+
+        /// <summary>
+        /// Get the string specified by the i18nParams with the culture info
+        /// </summary>
+        /// <param name="ip"></param>
+        /// <param name="ci"></param>
+        public static string GetString(i18nParams ip, CultureInfo ci) {
+            try {
+                ResourceManager rm = ResourceLoader.GetResourceManager(ip);
+                if (rm == null)
+                    return "";
+
+                // The ResourceManager falls back through parent cultures. A missing key yields
+                // null, not "".
+                return rm.GetString(ip.Key, ci);
+            }
+            catch (Exception) {
+                // do nothing - method signature doesnt throw exceptions
+            }
+            return "";
+        }
+
+        public static ResourceManager GetResourceManager(i18nParams ip) {
+            try {
+                ResourceManager rm = null;
+                // Two threads missing the cache at once both build a manager, and the second Add
+                // throws a duplicate-key error. That thread then gets null, and GetString returns
+                // "".
+                lock (m_resourceHash) {
+                    rm = (ResourceManager)m_resourceHash[ip.Resource];
+                }
+                if (rm != null)
+                    return rm;
+
+                char[] delim = new char[1];
+                delim[0] = '.';
+                string[] pieces = ip.Resource.Split(delim);
+                // The assembly name is taken as the text before the first dot of the resource
+                // name. For "Game.Strings" it loads "Game".
+                Assembly assembly = Assembly.Load(pieces[0]);
+                rm = new ResourceManager(ip.Resource, assembly);
+                lock (m_resourceHash) {
+                    m_resourceHash.Add(ip.Resource, rm);
+                }
+                return rm;
+            }
+            catch (Exception) {
+            }
+            // Failures are not cached, so every call for a bad resource retries the load.
+            return null;
+        }
+
+        private ResourceLoader() {
+        }
+
+        private static Hashtable m_resourceHash = new Hashtable();
+    }
+}

@@ -1,0 +1,50 @@
+namespace GameHelpers {
+    using System;
+    using System.Collections;
+    using System.IO;
+    using System.Reflection;
+
+    /// <summary>
+    /// Finds types in the DLLs next to an assembly.
+    /// </summary>
+    public abstract class TypeLoader {
+        private TypeLoader() {
+        }
+
+        /// <summary>
+        /// Based on a assembly, this method uses the directory path of that assembly to
+        /// determine all the dlls in that directory.  It then extracts all the types from
+        /// those dlls, creating an array of types that inherit from searchType.
+        /// </summary>
+        public static Type[] GetTypes(Assembly assembly, Type searchType) {
+            ArrayList typeCollection = new ArrayList();
+
+            string dir = Paths.CurrentDirectory(assembly);
+
+            // Get the list of DLLs
+            string[] dlls = Directory.GetFiles(dir, "*.dll");
+            foreach (string dll in dlls) {
+
+                // Any DLL in the folder that is not a loadable .NET assembly throws here, and the
+                // exception escapes GetTypes. The same is true when a type inside a DLL cannot
+                // load.
+                Assembly a = Assembly.LoadFrom(dll);
+                Type[] types = a.GetTypes();
+                foreach (Type t in types) {
+                    // Keeps only concrete classes, so interfaces, structs and abstract bases are
+                    // left out, even when they match searchType.
+                    if (t.IsClass && !t.IsAbstract && searchType.IsAssignableFrom(t))
+                        typeCollection.Add(t);
+                }
+            }
+
+            // Translate to a Type[]
+            Type[] types2 = new Type[typeCollection.Count];
+            for (int i = 0; i < typeCollection.Count; i++)
+                types2[i] = (Type)typeCollection[i];
+
+            return types2;
+        }
+
+    }
+}
