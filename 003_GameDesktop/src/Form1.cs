@@ -5,6 +5,8 @@ namespace GameDesktop
 {
     public class Form1 : GameForm.GameFormBase
     {
+        private System.ComponentModel.IContainer components;
+
         public Form1()
         {
             components = null;

@@ -39,7 +39,7 @@ namespace GameHelpers {
         /// <param name="method">Method to call on object</param>
         /// <param name="paramaters">Paramaters to the method</param>
         /// <returns>The Object returned from the method call</returns>
-        public virtual Object Invoke(String method, Object[] paramaters) {
+        public virtual Object Invoke(String method, params Object[] paramaters) {
             // Swallows every failure, including a missing method, a null object or a null
             // argument. A method that returns null looks the same as a failure.
             try {

@@ -1,4 +1,5 @@
 namespace GameHelpers {
+    using System.IO;
     using System.Reflection;
     using System.Resources;
 
@@ -7,8 +8,8 @@ namespace GameHelpers {
         }
 
         /// <summary>
-        /// Returns the text after the last backslash. For "C:\g\en-US" it gives "en-US"; a trailing
-        /// backslash gives "". Only '\\' counts as a separator, so forward slashes are ignored.
+        /// Returns the text after the last backslash or platform separator. For "C:\g\en-US" it
+        /// gives "en-US"; a trailing separator gives "".
         /// </summary>
         public static string RelativeDirectoryName(string absolute) {
             if (absolute.Length < 1)
@@ -17,7 +18,7 @@ namespace GameHelpers {
             for (int i = absolute.Length - 1; i >= 0; i--) {
 
                 // Windows directory chars
-                if ('\\' == absolute[i]) {
+                if ('\\' == absolute[i] || Path.DirectorySeparatorChar == absolute[i]) {
                     if (i == absolute.Length - 1)
                         return "";
                     return absolute.Substring(i + 1, absolute.Length - i - 1);
@@ -48,7 +49,7 @@ namespace GameHelpers {
 
             // Strip off the file name
             for (int j = modName.Length - 1; j >= 0; j--)
-                if (modName[j] == '\\')
+                if (modName[j] == '\\' || modName[j] == Path.DirectorySeparatorChar)
                     return modName.Substring(0, j);
 
             // No slashes found

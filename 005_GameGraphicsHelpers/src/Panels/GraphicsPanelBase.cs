@@ -10,7 +10,7 @@ namespace GameGraphicsHelpers.Panels
     /// Panel that is itself the game's graphics, message and culture provider, and passes refreshes
     /// on to registered subscribers.
     /// </summary>
-    public abstract class GraphicsPanelBase : Panel, IExtendableGraphics
+    public abstract class GraphicsPanelBase : Panel, IExtendableGraphics, IGameGraphics, IGameMessage, IGameCulture
     {
         private GameInterfaces.IExtendableGame m_ieg;
         private Mutex m_iegMutex;
