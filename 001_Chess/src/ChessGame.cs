@@ -24,7 +24,7 @@ namespace Chess
             string imagePath;
             // The board image is read from the Images\Chess folder under the current directory, so
             // the file must be present there.
-            imagePath = Paths.CurrentDirectory() + "\\Images\\Chess\\ChessBoard.jpg";
+            imagePath = System.IO.Path.Combine(Paths.CurrentDirectory(), "Images", "Chess", "ChessBoard.jpg");
             m_chessPanel = new GameSquareBoard();
             m_chessPanel.ImagePath = imagePath;
             m_chessPanel.Rows = 8;

@@ -70,6 +70,7 @@ namespace GameForm
 
 				MenuItem miAbout = new MenuItem();
 				miAbout.Text = "About Games. . .";
+				miAbout.Click += new System.EventHandler(this.AboutClick);
 				miHelp.MenuItems.Add(miAbout);
 
 				return m;
@@ -91,6 +92,14 @@ namespace GameForm
 			
 			// Removing the panel itself is how the host form is told to close the application.
 			CallRemove(this);
+		}
+
+		/// <summary>
+		/// Show the name of the games
+		/// </summary>
+		private void AboutClick(object sender, System.EventArgs e)
+		{
+			MessageBox.Show("Games");
 		}
 
         private void NewGameClick(object sender, System.EventArgs e)

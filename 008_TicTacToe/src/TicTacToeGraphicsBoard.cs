@@ -115,7 +115,7 @@ namespace TicTacToe
     {
       m_board = new TTTBoard();
       // Images are loaded relative to the running directory.
-      ImagePath = Paths.CurrentDirectory() + "\\Images\\TicTacToe\\TicTacToe.gif";
+      ImagePath = System.IO.Path.Combine(Paths.CurrentDirectory(), "Images", "TicTacToe", "TicTacToe.gif");
       Rows = 3;
       Columns = 3;
     }
@@ -146,11 +146,11 @@ namespace TicTacToe
       }
       if (move.Piece.IsX)
       {
-        square.ImagePath = Paths.CurrentDirectory() + "\\Images\\TicTacToe\\x.gif";
+        square.ImagePath = System.IO.Path.Combine(Paths.CurrentDirectory(), "Images", "TicTacToe", "x.gif");
       }
       else if (move.Piece.IsO)
       {
-        square.ImagePath = Paths.CurrentDirectory() + "\\Images\\TicTacToe\\o.gif";
+        square.ImagePath = System.IO.Path.Combine(Paths.CurrentDirectory(), "Images", "TicTacToe", "o.gif");
       }
       base.Add(square);
     }
