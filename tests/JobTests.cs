@@ -35,7 +35,7 @@ namespace GameTests
         [Fact]
         public void AGameOpensInTheFormAndItsExitReturnsToThePanel()
         {
-            using (GameFormBase form = new GameFormBase())
+            using (GameFormBase form = new GameCE.Form1())
             {
                 Control panel = form.Controls[0];
                 NewGameItem(form, "Chess").PerformClick();
@@ -52,7 +52,7 @@ namespace GameTests
         [Fact]
         public void TheComputerAnswersAMoveOnTheTicTacToeBoard()
         {
-            using (GameFormBase form = new GameFormBase())
+            using (GameFormBase form = new GameDesktop.Form1())
             {
                 form.Show();
                 NewGameItem(form, "Tic Tac Toe").PerformClick();
