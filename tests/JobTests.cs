@@ -1,9 +1,11 @@
 using System.Diagnostics;
 using System.Drawing;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Chess;
 using GameForm;
+using GameGraphicsHelpers.Events;
 using GameGraphicsHelpers.Panels;
 using TicTacToe;
 using TicTacToeBoard;
@@ -64,19 +66,18 @@ namespace GameTests
                 MethodInfo mouseUp = typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance);
                 mouseUp.Invoke(board, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 150, 150, 0) });
 
+                // The computer's move lands while this thread pumps no messages, so the search never
+                // waits on it, and New, clicked then, clears the board without waiting either.
                 Stopwatch watch = Stopwatch.StartNew();
-                while (board.CurrentPlayer.IsO && watch.ElapsedMilliseconds < 20000)
-                    Application.DoEvents();
+                while (board.CurrentPlayer.IsO && watch.ElapsedMilliseconds < 10000)
+                    Thread.Sleep(10);
 
                 Assert.True(board.Board[4].IsX);
                 Assert.Equal(1, Count(board.Board, NoughtPiece.SingleO));
                 Assert.Equal(1, Count(board.Board, CrossPiece.SingleX));
 
-                // The status bar clears its last message two seconds later through the form, so
-                // the form stays until then.
-                watch.Restart();
-                while (watch.ElapsedMilliseconds < 2500)
-                    Application.DoEvents();
+                form.Menu.MenuItems[0].MenuItems[0].MenuItems[0].PerformClick();
+                Assert.True(board.IsEmpty);
             }
         }
 
@@ -119,6 +120,21 @@ namespace GameTests
                 board.DrawToBitmap(bitmap, new Rectangle(0, 0, 200, 200));
                 Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(100, 100).ToArgb());
             }
+
+            // The 190-pixel board draws column 6 from x 147 to 171, so a click at 167 is reported
+            // there.
+            board.BoardClick += new BoardSquareHandler(BoardClicked);
+            MethodInfo mouseUp = typeof(Control).GetMethod("OnMouseUp", BindingFlags.NonPublic | BindingFlags.Instance);
+            mouseUp.Invoke(board, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 167, 100, 0) });
+            Assert.Equal(6, m_click.Column);
+            Assert.Equal(4, m_click.Row);
+        }
+
+        private GameBoardClick m_click;
+
+        private void BoardClicked(GameSquareBoard sender, GameBoardClick gbc)
+        {
+            m_click = gbc;
         }
     }
 }

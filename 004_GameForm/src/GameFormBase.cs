@@ -89,12 +89,15 @@ namespace GameForm
 				this.Close();
 			else
 			{
-				this.Controls.Remove(m_currentGraphics.GameGraphics.GameControl);
+				// The game's control is not used again, so it is disposed once the panel is back.
+				Control game = m_currentGraphics.GameGraphics.GameControl;
+				this.Controls.Remove(game);
 				m_currentGraphics = m_controlPanel;
 				// The getter builds a fresh MainMenu with new items on each switch back.
 				this.Menu = m_controlPanel.GameMenu;
 				this.Controls.Add(m_controlPanel);
 				SizeControls();
+				game.Dispose();
 			}
 		}
 		#endregion

@@ -30,7 +30,7 @@ namespace GameHelpers {
             ArrayList arr = GetTypeList(fullClassName);
 
             // Tries the longest dotted prefix first, then shorter ones. For "A.B.C" it loads
-            // "A.B.C", then "A.B", then "A", and the first assembly that loads wins.
+            // "A.B.C", then "A.B", then "A", and the first assembly that holds the type wins.
             for (int i = arr.Count; i > 0; i--) {
 
                 // Rebuilds the candidate name from the first i pieces, so any empty pieces dropped
@@ -44,15 +44,17 @@ namespace GameHelpers {
                 // A failed load moves on to the next shorter prefix.
                 try {
                     Assembly a = Assembly.Load(assemblyName);
-                    // If the assembly loads but lacks the type, this gives null, and that null is
-                    // still returned and cached without trying shorter prefixes.
+                    // If the assembly loads but lacks the type, this gives null, and the next
+                    // shorter prefix is tried.
                     instance = a.CreateInstance(fullClassName);
+                    if (instance == null)
+                        continue;
 
                     // Add to the hash for later lookups
                     AddKnownInstance(fullClassName, a);
 
-                    // Returning here keeps later, shorter prefixes from being tried once any
-                    // assembly has loaded.
+                    // Returning here keeps later, shorter prefixes from being tried once the type
+                    // is found.
                     return instance;
                 }
                 catch (Exception) {

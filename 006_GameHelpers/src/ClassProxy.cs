@@ -87,11 +87,11 @@ namespace GameHelpers {
 
         public static string SystemWindowsForms
         {
-            // Locks on the current string value, which is replaced by the setter, so the getter
-            // and setter may hold different locks. Assigning null makes the next lock throw.
-            get { lock (s_systemWindowsForms) { return s_systemWindowsForms; } }
-            set { lock (s_systemWindowsForms) { s_systemWindowsForms = value; } }
+            // Locks on an object of its own, which the setter never replaces.
+            get { lock (s_systemWindowsFormsLock) { return s_systemWindowsForms; } }
+            set { lock (s_systemWindowsFormsLock) { s_systemWindowsForms = value; } }
         }
+        private static object s_systemWindowsFormsLock = new object();
         private static string s_systemWindowsForms = "System.Windows.Forms, Version=1.0.5000.0, Culture=neutral, PublicKeyToken=b77a5c561934e089";
 
         private object m_object = null;

@@ -34,13 +34,13 @@ namespace GameHelpers {
         /// Set the event to true - all waiters will be released
         /// </summary>
         public virtual bool Set() {
-            // The flag is set before the handle, so a poller may see true a moment before waiters
-            // are released.
+            // The flag and the handle change under one lock, so a concurrent Reset cannot leave
+            // them in opposite states.
             lock (m_stateLock) {
                 // Set the state, in case a thread just polls us
                 m_state = true;
+                return m_event.Set();
             }
-            return m_event.Set();
         }
 
         /// <summary>
@@ -48,13 +48,11 @@ namespace GameHelpers {
         /// Use this to get waiters to hault and wait on restart
         /// </summary>
         public virtual bool Reset() {
-            // Between these two steps State already reads false while the handle is still
-            // signalled, and WaitOne may pass.
             lock (m_stateLock) {
                 // Set the state, in case a thread just polls us
                 m_state = false;
+                return m_event.Reset();
             }
-            return m_event.Reset();
         }
 
         /// <summary>

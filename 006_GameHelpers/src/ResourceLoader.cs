@@ -35,9 +35,8 @@ namespace GameHelpers {
         public static ResourceManager GetResourceManager(i18nParams ip) {
             try {
                 ResourceManager rm = null;
-                // Two threads missing the cache at once both build a manager, and the second Add
-                // throws a duplicate-key error. That thread then gets null, and GetString returns
-                // "".
+                // Two threads missing the cache at once both build a manager; the second one
+                // replaces the first in the cache, and both callers get a manager.
                 lock (m_resourceHash) {
                     rm = (ResourceManager)m_resourceHash[ip.Resource];
                 }
@@ -52,7 +51,7 @@ namespace GameHelpers {
                 Assembly assembly = Assembly.Load(pieces[0]);
                 rm = new ResourceManager(ip.Resource, assembly);
                 lock (m_resourceHash) {
-                    m_resourceHash.Add(ip.Resource, rm);
+                    m_resourceHash[ip.Resource] = rm;
                 }
                 return rm;
             }

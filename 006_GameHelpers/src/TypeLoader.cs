@@ -25,11 +25,16 @@ namespace GameHelpers {
             string[] dlls = Directory.GetFiles(dir, "*.dll");
             foreach (string dll in dlls) {
 
-                // Any DLL in the folder that is not a loadable .NET assembly throws here, and the
-                // exception escapes GetTypes. The same is true when a type inside a DLL cannot
-                // load.
-                Assembly a = Assembly.LoadFrom(dll);
-                Type[] types = a.GetTypes();
+                // A DLL in the folder that is not a loadable .NET assembly, or one with a type
+                // that cannot load, is skipped, so the games in the other DLLs are still found.
+                Type[] types;
+                try {
+                    Assembly a = Assembly.LoadFrom(dll);
+                    types = a.GetTypes();
+                }
+                catch (Exception) {
+                    continue;
+                }
                 foreach (Type t in types) {
                     // Keeps only concrete classes, so interfaces, structs and abstract bases are
                     // left out, even when they match searchType.

@@ -64,6 +64,9 @@ namespace TicTacToe
       // Replaces the copy under the old copy's lock, so a search still holding that lock finishes
       // before the swap's effect matters.
       lock(m_board) m_board = (TTTBoardBase) board.Clone();
+      // Cleared before the thread starts, so Thinking reads true and StopThinking waits from this
+      // call on, even when the search throws.
+      m_notThinking.Reset();
       Thread thread = new Thread(new ThreadStart(ReturnBestMove));
       thread.Start();
     }
@@ -85,8 +88,6 @@ namespace TicTacToe
     // Thread to find the best move
     protected void ReturnBestMove()
     {
-      // Cleared first so Thinking reads true for the whole search, even when the search throws.
-      m_notThinking.Reset();
       try
       {
         ReturnBestMoveHelper();

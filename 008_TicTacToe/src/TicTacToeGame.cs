@@ -97,7 +97,9 @@ namespace TicTacToe
     // Sets the default cursor
     protected virtual void SetDefaultCursor()
     {
-      this.Invoke(new EventHandler(SetDefaultCursorHelper));
+      // Posted without waiting, so the search thread never waits for a UI thread that may itself
+      // be waiting in StopThinking.
+      this.BeginInvoke(new EventHandler(SetDefaultCursorHelper));
     }
 
     #endregion

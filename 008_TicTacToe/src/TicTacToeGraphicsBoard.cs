@@ -219,7 +219,7 @@ namespace TicTacToe
           int x2 = (int)(lastcol / 3f * board.Width) + board.X + offset;
           int y2 = (int)(lastrow / 3f * board.Height) + board.Y + offset;
           // Draws from the first to the third winning square, which spans the whole line.
-          e.Graphics.DrawLine(new Pen(Color.Black), x1, y1, x2, y2);
+          e.Graphics.DrawLine(Pens.Black, x1, y1, x2, y2);
         }
       }
     }

@@ -9,7 +9,7 @@ namespace TicTacToeBoard
   public class TTTBailOut
   {
     private bool    b_continue;
-    private Mutex   b_continueLock;
+    private object  b_continueLock;
 
     /// <summary>
     /// Control the operation of the Continue property.
@@ -42,7 +42,7 @@ namespace TicTacToeBoard
       // The flag starts true; setting Continue to false makes the search's next check throw and
       // unwind.
       b_continue = true;
-      b_continueLock = new Mutex();
+      b_continueLock = new object();
     }
   }
 }

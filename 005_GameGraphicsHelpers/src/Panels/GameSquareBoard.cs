@@ -74,8 +74,11 @@ namespace GameGraphicsHelpers.Panels
         try
         {
           // A path that cannot be loaded leaves the previous image in place; with no image at all
-          // OnPaint draws nothing.
+          // OnPaint draws nothing. A replaced image is disposed, which frees its file.
+          Image previous = m_mainBoardImage;
           m_mainBoardImage = new Bitmap(value);
+          if (previous != null) previous.Dispose();
+          this.Invalidate();
         }
         catch (Exception) { }
       }
@@ -227,17 +230,13 @@ namespace GameGraphicsHelpers.Panels
       int y = e.Y - boardRect.Y;
       int rows = Rows;
       int cols = Columns;
-      // Truncating to whole pixels can leave a thin strip on the right and bottom that matches no
-      // square.
-      int squareWidth = (int)((float)boardRect.Width / (float)cols);
-      int squareHeight = (int)((float)boardRect.Height / (float)rows);
       int squareRow = -1;
       int squareColumn = -1;
       for (int i = 0; i < cols; i++)
       {
-        // The +1 lets a pixel on a boundary count toward the earlier square; clicks left of or
-        // above the board match none.
-        if (x >= i * squareWidth && x < (i + 1) * squareWidth + 1)
+        // Square edges are found as PieceRectangle finds them, multiplying before dividing, so a
+        // click matches the square drawn under it; clicks outside the board match none.
+        if (x >= (boardRect.Width * i) / cols && x < (boardRect.Width * (i + 1)) / cols)
         {
           squareColumn = i;
           break;
@@ -245,7 +244,7 @@ namespace GameGraphicsHelpers.Panels
       }
       for (int i = 0; i < rows; i++)
       {
-        if (y >= i * squareHeight && y < (i + 1) * squareHeight + 1)
+        if (y >= (boardRect.Height * i) / rows && y < (boardRect.Height * (i + 1)) / rows)
         {
           squareRow = i;
           break;

@@ -25,8 +25,8 @@ namespace GameGraphicsHelpers.Status
       }
 
     /// <summary>
-    /// Runs on the UI thread through Invoke, showing queued messages in order, and sleeps there
-    /// between them.
+    /// Runs on the UI thread through BeginInvoke, showing queued messages in order, and sleeps
+    /// there between them.
     /// </summary>
     private void StatusWriter(object sender, EventArgs e)
     {
@@ -38,9 +38,12 @@ namespace GameGraphicsHelpers.Status
         lock(m_stringQueue)
     		while(m_stringQueue.Count > 0)
 		{
+			// Each change is painted at once, since this thread does not repaint while it sleeps.
 			Text = "";
+			Refresh();
 			Thread.Sleep(s_sleepTime);
 			Text = (string)m_stringQueue.Dequeue();
+			Refresh();
 		}
 
         lock (m_clearTimer)
@@ -48,6 +51,19 @@ namespace GameGraphicsHelpers.Status
             m_clearTimer.Change(s_clearTimeOut, Timeout.Infinite);
         }
     } // End StatusWriter.
+
+    /// <summary>
+    /// The clear timer is disposed with the bar, so no pending clear reaches a disposed control.
+    /// </summary>
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing)
+            lock (m_clearTimer)
+            {
+                m_clearTimer.Dispose();
+            }
+        base.Dispose(disposing);
+    }
 
     private void ClearWriterHelper(object sender, EventArgs e)
     {
@@ -61,8 +77,8 @@ namespace GameGraphicsHelpers.Status
     }
 
     /// <summary>
-    /// Invoke needs a created window handle and blocks the caller until the whole queue has been
-    /// shown.
+    /// BeginInvoke needs a created window handle; the queue is shown later on the UI thread, so a
+    /// caller on another thread never waits for it.
     /// </summary>
     public virtual void Add(string s)
     {
@@ -70,7 +86,7 @@ namespace GameGraphicsHelpers.Status
         {
             m_stringQueue.Enqueue(s);
         }
-        this.Invoke(new EventHandler(StatusWriter));
+        this.BeginInvoke(new EventHandler(StatusWriter));
     }
   }
 }
