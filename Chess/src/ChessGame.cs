@@ -41,17 +41,17 @@ namespace Chess
             get 
             {
                 // A new menu is built on every get, so each read attaches its own Exit handler.
-                MainMenu Game = new MainMenu();
-                MenuItem GeneralMenu = new MenuItem();
-                GeneralMenu.Text = "File";
-                Game.MenuItems.Add(GeneralMenu);
+                MainMenu menu = new MainMenu();
+                MenuItem fileMenu = new MenuItem();
+                fileMenu.Text = "File";
+                menu.MenuItems.Add(fileMenu);
 
-                MenuItem ExitMenuItem = new MenuItem();
-                ExitMenuItem.Text = "Exit Chess";
-                ExitMenuItem.Click += new EventHandler(ExitClick);
-                GeneralMenu.MenuItems.Add(ExitMenuItem);
+                MenuItem exitMenuItem = new MenuItem();
+                exitMenuItem.Text = "Exit Chess";
+                exitMenuItem.Click += new EventHandler(ExitClick);
+                fileMenu.MenuItems.Add(exitMenuItem);
 
-                return Game;
+                return menu;
             }
         }
         private void ExitClick(Object sender,EventArgs e)

@@ -76,8 +76,8 @@ namespace GameHelpers {
 
             Assembly assembly = null;
             // The cache is shared by all threads, so reads and writes both take its lock.
-            lock (c_assemblyHash) {
-                assembly = (Assembly)c_assemblyHash[fullClassName];
+            lock (s_assemblyHash) {
+                assembly = (Assembly)s_assemblyHash[fullClassName];
             }
             if (assembly == null)
                 return null;
@@ -90,10 +90,10 @@ namespace GameHelpers {
         /// Add a known instance to the hash
         /// </summary>
         protected static void AddKnownInstance(string fullClassName, Assembly assembly) {
-            lock (c_assemblyHash) {
+            lock (s_assemblyHash) {
                 // Indexer assignment overwrites an existing entry, so two threads racing on the
                 // same name do not throw.
-                c_assemblyHash[fullClassName] = assembly;
+                s_assemblyHash[fullClassName] = assembly;
             }
         }
 
@@ -126,9 +126,9 @@ namespace GameHelpers {
                     return ret;
                 }
 
-                string replace = remaining.Substring(0, iNext);
-                if (replace.Length > 0)
-                    ret.Add(replace);
+                string piece = remaining.Substring(0, iNext);
+                if (piece.Length > 0)
+                    ret.Add(piece);
 
                 // End of the string
                 if (iNext == remaining.Length - 1)
@@ -142,7 +142,7 @@ namespace GameHelpers {
 
         }
 
-        private static Hashtable c_assemblyHash = new Hashtable();
+        private static Hashtable s_assemblyHash = new Hashtable();
     }
 
 }

@@ -37,8 +37,8 @@ namespace GameHelpers {
                 ResourceManager rm = null;
                 // Two threads missing the cache at once both build a manager; the second one
                 // replaces the first in the cache, and both callers get a manager.
-                lock (m_resourceHash) {
-                    rm = (ResourceManager)m_resourceHash[ip.Resource];
+                lock (s_resourceHash) {
+                    rm = (ResourceManager)s_resourceHash[ip.Resource];
                 }
                 if (rm != null)
                     return rm;
@@ -50,8 +50,8 @@ namespace GameHelpers {
                 // name. For "Game.Strings" it loads "Game".
                 Assembly assembly = Assembly.Load(pieces[0]);
                 rm = new ResourceManager(ip.Resource, assembly);
-                lock (m_resourceHash) {
-                    m_resourceHash[ip.Resource] = rm;
+                lock (s_resourceHash) {
+                    s_resourceHash[ip.Resource] = rm;
                 }
                 return rm;
             }
@@ -64,6 +64,6 @@ namespace GameHelpers {
         private ResourceLoader() {
         }
 
-        private static Hashtable m_resourceHash = new Hashtable();
+        private static Hashtable s_resourceHash = new Hashtable();
     }
 }

@@ -44,11 +44,11 @@ namespace GameHelpers {
             }
 
             // Translate to a Type[]
-            Type[] types2 = new Type[typeCollection.Count];
+            Type[] result = new Type[typeCollection.Count];
             for (int i = 0; i < typeCollection.Count; i++)
-                types2[i] = (Type)typeCollection[i];
+                result[i] = (Type)typeCollection[i];
 
-            return types2;
+            return result;
         }
 
     }

@@ -153,9 +153,9 @@ namespace TicTacToe
     // About click
     private void AboutClick(object sender, EventArgs e)
     {
-      string resource = ResourceLoader.GetString(new i18nParams(s_resource,
+      string text = ResourceLoader.GetString(new i18nParams(s_resource,
         "TicTacToeLabel"), this.CurrentGameCulture);
-      MessageBox.Show(resource);
+      MessageBox.Show(text);
     }
 
     // New X Click
@@ -180,11 +180,11 @@ namespace TicTacToe
     // Exit click
     private void ExitClick(object sender, EventArgs e)
     {
-      string resource = ResourceLoader.GetString(new i18nParams(s_resource, 
+      string text = ResourceLoader.GetString(new i18nParams(s_resource, 
         "ReallyExit"), this.CurrentGameCulture);
-      string msgbox = ResourceLoader.GetString(new i18nParams(s_resource, 
+      string caption = ResourceLoader.GetString(new i18nParams(s_resource, 
         "Warning"), this.CurrentGameCulture);
-      DialogResult result = MessageBox.Show(resource, msgbox, 
+      DialogResult result = MessageBox.Show(text, caption, 
         MessageBoxButtons.YesNo, MessageBoxIcon.Question, 
         MessageBoxDefaultButton.Button2);
       if (result != DialogResult.Yes)

@@ -6,8 +6,8 @@ namespace TicTacToeBoard
   /// </summary>
   public class TTTBailOut
   {
-    private bool    b_continue;
-    private object  b_continueLock;
+    private bool    m_continue;
+    private object  m_continueLock;
 
     /// <summary>
     /// Control the operation of the Continue property.
@@ -18,16 +18,16 @@ namespace TicTacToeBoard
       { 
         // Reads and writes share one lock, so a search thread polling the flag sees a value set
         // from another thread.
-        lock(b_continueLock) 
+        lock(m_continueLock) 
         {
-          return b_continue;
+          return m_continue;
         } 
       }
       set
       { 
-        lock(b_continueLock) 
+        lock(m_continueLock) 
         {
-          b_continue = value;
+          m_continue = value;
         }
       }
     }
@@ -39,8 +39,8 @@ namespace TicTacToeBoard
     {
       // The flag starts true; setting Continue to false makes the search's next check throw and
       // unwind.
-      b_continue = true;
-      b_continueLock = new object();
+      m_continue = true;
+      m_continueLock = new object();
     }
   }
 }

@@ -14,7 +14,7 @@ namespace TicTacToeBoard
     }
 
     // Provide the single instance of the random number generator.
-    private static Random m_random = new Random(DateTime.Now.Millisecond);
+    private static Random s_random = new Random(DateTime.Now.Millisecond);
 
     /// <summary>
     /// Convenience method to hide the Next method on the Random class.
@@ -26,7 +26,7 @@ namespace TicTacToeBoard
     { 
       // The upper limit is exclusive, so Next(0, 9) gives 0 to 8. All callers share one generator
       // seeded from the current millisecond.
-      return m_random.Next(low,high); 
+      return s_random.Next(low,high); 
     }
 
     /// <summary>
@@ -35,7 +35,7 @@ namespace TicTacToeBoard
     /// </summary>
     public static bool YesOrNo
     {
-      get { return (m_random.Next(0, 100) > 50); }
+      get { return (s_random.Next(0, 100) > 50); }
     }
   }
 }

@@ -207,15 +207,15 @@ namespace GameGraphicsHelpers.Panels
       // Clearing first wipes pieces from earlier paints.
       g.Clear(this.BackColor);
 
-      Rectangle destImage = BoardRectangle;
-      Rectangle spriteImage = new Rectangle(
+      Rectangle dest = BoardRectangle;
+      Rectangle source = new Rectangle(
         0
         , 0
         , m_mainBoardImage.Width
         , m_mainBoardImage.Height
         );
       GraphicsUnit gu = GraphicsUnit.Pixel;
-      g.DrawImage(m_mainBoardImage, destImage, spriteImage, gu);
+      g.DrawImage(m_mainBoardImage, dest, source, gu);
       DrawPieces(g);
     } // End OnPaint definition.
 
