@@ -21,10 +21,9 @@ namespace Chess
    :base()
   {
             //Set up a board with a Grid to the proportions of a chess board
-            string imagePath;
             // The board image is read from the Images\Chess folder under the current directory, so
             // the file must be present there.
-            imagePath = System.IO.Path.Combine(Paths.CurrentDirectory(), "Images", "Chess", "ChessBoard.jpg");
+            string imagePath = System.IO.Path.Combine(Paths.CurrentDirectory(), "Images", "Chess", "ChessBoard.jpg");
             m_chessPanel = new GameSquareBoard();
             m_chessPanel.ImagePath = imagePath;
             m_chessPanel.Rows = 8;

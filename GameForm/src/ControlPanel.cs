@@ -107,8 +107,7 @@ namespace GameForm
             // The cast relies on only MenuItemGameCreate items being wired to this handler; any
             // other sender leaves item null.
             MenuItemGameCreate item = sender as MenuItemGameCreate;
-            IGame game = item.NewGame;
-            CallAdd(game);
+            CallAdd(item.NewGame);
         }
 
 

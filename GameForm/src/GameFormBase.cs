@@ -124,8 +124,7 @@ namespace GameForm
 				Control c = m_currentGraphics.GameGraphics.GameControl;
 				// The active control takes the client area minus the status bar height, e.g. 400
 				// high with a 22 high bar gives 378.
-				Size s = new Size(this.ClientSize.Width, this.ClientSize.Height - m_statusBar.Size.Height);
-				c.Size = s;
+				c.Size = new Size(this.ClientSize.Width, this.ClientSize.Height - m_statusBar.Size.Height);
 				c.Invalidate(); 
 			}
 			catch(Exception)

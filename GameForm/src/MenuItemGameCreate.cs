@@ -20,8 +20,7 @@ namespace GameForm
             get
             {
                 // Each access builds a new game instance from the type's full name.
-                IGame game = GameBuilder.GetGame(m_gameType.FullName);
-                return game;
+                return GameBuilder.GetGame(m_gameType.FullName);
             }
         }
 
@@ -36,8 +35,7 @@ namespace GameForm
                 // with no instance.
                 PropertyInfo pi = m_gameType.GetProperty("GameDisplayName");
                 MethodInfo mi = pi.GetGetMethod();
-                object[] o = new object[0];
-                object gameName = mi.Invoke(null, o);
+                object gameName = mi.Invoke(null, new object[0]);
                 string s = gameName as string;
                 if (s != null)
                     this.Text = s;

@@ -43,9 +43,7 @@ namespace GameHelpers {
                 if (rm != null)
                     return rm;
 
-                char[] delim = new char[1];
-                delim[0] = '.';
-                string[] pieces = ip.Resource.Split(delim);
+                string[] pieces = ip.Resource.Split('.');
                 // The assembly name is taken as the text before the first dot of the resource
                 // name. For "Game.Strings" it loads "Game".
                 Assembly assembly = Assembly.Load(pieces[0]);

@@ -19,11 +19,8 @@ namespace GameInterfaces
 		// a valid IGame.
 		public static IGame GetGame(string gameName)
 		{
-			object o = ClassLoader.CreateInstance(gameName);
-			if (o == null)
-				return null;
 			// Returns null when the created object does not implement IGame.
-			return o as IGame;
+			return ClassLoader.CreateInstance(gameName) as IGame;
 		}
 
 		public static Type[] GameTypes()

@@ -27,7 +27,7 @@ namespace TicTacToe
     {
       get
       {
-        return !(bool) m_notThinking;
+        return !m_notThinking;
       }
     }
 

@@ -214,13 +214,11 @@ namespace TicTacToe
       }
       else
       {
-        int row = gbc.Row;
-        int column = gbc.Column;
         TTTMove move = new TTTMove();
         move.Piece = m_board.CurrentPlayer;
         // Converts the clicked row and column into the board's square index before checking
         // legality.
-        move.Square = new TTTSquare(m_board.Board.Square(row, column));
+        move.Square = new TTTSquare(m_board.Board.Square(gbc.Row, gbc.Column));
         if (!m_board.Legal(move))
         {
           SendMessage(new GameMessageString(ResourceLoader.GetString(

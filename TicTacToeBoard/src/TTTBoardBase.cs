@@ -314,7 +314,7 @@ namespace TicTacToeBoard
           return ml[0].Piece;
 
         // Indicate a tie.
-        return (TTTPieceBase)TicTacToeBoard.Empty.SingleEmpty;
+        return TicTacToeBoard.Empty.SingleEmpty;
       }
     }
 
@@ -325,9 +325,7 @@ namespace TicTacToeBoard
     {
       get 
       {
-        TTTPieceBase winner = this.Winner;
-
-        return !winner.IsEmpty;
+        return !this.Winner.IsEmpty;
       }
     }
 
@@ -418,7 +416,7 @@ namespace TicTacToeBoard
         // X always moves first: an even piece count means X is due. For example, 3 pieces placed
         // gives O.
         return (count % 2 == 0) ? (TTTPieceBase)CrossPiece.SingleX : 
-          (TTTPieceBase)NoughtPiece.SingleO;
+          NoughtPiece.SingleO;
       }
     }
     #endregion
@@ -603,9 +601,7 @@ namespace TicTacToeBoard
       {
         TTTMove move = new TTTMove();
         // With no empty squares and no winner, the game is a draw; the move's piece stays empty.
-        TTTValue v = new TTTValue(TTTValueBase.Value.tie, false, depth-1);
-
-        move.Value = v;
+        move.Value = new TTTValue(TTTValueBase.Value.tie, false, depth-1);
         return move;
       }
 

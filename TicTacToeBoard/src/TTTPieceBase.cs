@@ -114,10 +114,10 @@ namespace TicTacToeBoard
       // The occupied bit is checked first, so the X bit of an empty square is never consulted.
       if(!ba[realIndex+1])
         // Empty partition
-        return(TTTPieceBase)TicTacToeBoard.Empty.SingleEmpty;
+        return TicTacToeBoard.Empty.SingleEmpty;
 
       // With the occupied bit set, a set X bit means X and a clear one means O.
-      return (ba[realIndex] ? (TTTPieceBase)CrossPiece.SingleX : (TTTPieceBase)NoughtPiece.SingleO);
+      return (ba[realIndex] ? (TTTPieceBase)CrossPiece.SingleX : NoughtPiece.SingleO);
     }
 
     /// <summary>

@@ -34,7 +34,7 @@ namespace TicTacToeBoard {
     public override bool Equals(object o) {
       if (o == null) return false;
       TTTValueBase tmp = o as TTTValueBase;
-      if ((TTTValueBase)null == tmp) return false;
+      if (tmp == null) return false;
       return (this == tmp);
     }
     public static bool operator !=(TTTValueBase one, TTTValueBase two) {

@@ -46,11 +46,9 @@ namespace GameGraphicsHelpers.Panels
       GameSquarePiece gsp
       )
     {
-      int nRetVal;
       lock (m_pieces)
       {
-        // The returned index is not used.
-        nRetVal = m_pieces.Add(gsp);
+        m_pieces.Add(gsp);
       }
       this.Invalidate();
     }
@@ -142,8 +140,7 @@ namespace GameGraphicsHelpers.Panels
             , img.Width
             , img.Height
             );
-          GraphicsUnit gu = GraphicsUnit.Pixel;
-          g.DrawImage(img, dest, source, gu);
+          g.DrawImage(img, dest, source, GraphicsUnit.Pixel);
         }
       }
     }
@@ -214,8 +211,7 @@ namespace GameGraphicsHelpers.Panels
         , m_mainBoardImage.Width
         , m_mainBoardImage.Height
         );
-      GraphicsUnit gu = GraphicsUnit.Pixel;
-      g.DrawImage(m_mainBoardImage, dest, source, gu);
+      g.DrawImage(m_mainBoardImage, dest, source, GraphicsUnit.Pixel);
       DrawPieces(g);
     } // End OnPaint definition.
 
@@ -225,7 +221,6 @@ namespace GameGraphicsHelpers.Panels
       // Clicks are ignored until the board has at least one row and one column.
       if (Rows < 1 || Columns < 1) return;
       Rectangle boardRect = BoardRectangle;
-      Size client = ClientSize;
       int x = e.X - boardRect.X;
       int y = e.Y - boardRect.Y;
       int rows = Rows;
@@ -252,8 +247,7 @@ namespace GameGraphicsHelpers.Panels
       }
       if (squareRow > -1 && squareColumn > -1)
       {
-        GameBoardClick g = new GameBoardClick(squareRow, squareColumn);
-        OnBoardClick(this, g);
+        OnBoardClick(this, new GameBoardClick(squareRow, squareColumn));
       }
     }
     /// <summary>

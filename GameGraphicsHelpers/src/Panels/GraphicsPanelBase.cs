@@ -54,11 +54,10 @@ namespace GameGraphicsHelpers.Panels
                 lock (m_cultureLock)
                 {
                     m_culture = value;
-                    GameMenuRefreshArgs g = new GameMenuRefreshArgs();
                     // Subscribers run while the culture lock is held; a subscriber that reads
                     // CurrentGameCulture does so on the same thread, and a Mutex allows a thread
                     // to take it again.
-                    this.OnGameRefresh(this, g);
+                    this.OnGameRefresh(this, new GameMenuRefreshArgs());
                 }
             }
         }

@@ -19,9 +19,8 @@ namespace GameGraphicsHelpers.Status
       protected GameStatusBarBase() : base() 
       {
           m_stringQueue = new Queue();
-          TimerCallback tcb = new TimerCallback(ClearWriter);
           // Created stopped; StatusWriter arms it.
-          m_clearTimer = new System.Threading.Timer(tcb, null, Timeout.Infinite, Timeout.Infinite);
+          m_clearTimer = new System.Threading.Timer(new TimerCallback(ClearWriter), null, Timeout.Infinite, Timeout.Infinite);
       }
 
     /// <summary>
