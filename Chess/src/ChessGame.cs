@@ -11,7 +11,7 @@ namespace Chess
  /// Chess panel hosted by the game application; holds one 8x8 square board that is kept sized to
  /// the panel's client area.
  /// </summary>
- public class ChessGame : GameGraphicsHelpers.Panels.GraphicsPanelBase, IGame, IExtendableGraphics, IExtendableGame, IGameRefreshable
+ public class ChessGame : GraphicsPanelBase, IGame, IExtendableGraphics, IExtendableGame, IGameRefreshable
  {
   //Lets have a chess board for each game 
   GameSquareBoard m_chessPanel;

@@ -11,12 +11,11 @@ namespace GameCE
         {
             var gc = m_currentGraphics.GameGraphics.GameControl;
             var top = 30;
-            // Height is the client area minus the 30-pixel top margin and the status bar; a client
-            // area shorter than both gives a negative height.
-            var sz = new System.Drawing.Size(ClientSize.Width, ClientSize.Height - top - m_statusBar.Size.Height);
             gc.Top = top;
             gc.Left = 0;
-            gc.Size = sz;
+            // Height is the client area minus the 30-pixel top margin and the status bar; a client
+            // area shorter than both gives a negative height.
+            gc.Size = new Size(ClientSize.Width, ClientSize.Height - top - m_statusBar.Size.Height);
             // Forces a repaint so the game redraws at the new size.
             gc.Invalidate();
         }

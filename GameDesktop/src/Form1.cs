@@ -17,7 +17,7 @@ namespace GameDesktop
         {
             // Components are disposed only on an explicit Dispose call, not from a finalizer, and
             // only when the container exists.
-            if ((disposing && (components != null))) components.Dispose();
+            if (disposing && (components != null)) components.Dispose();
 
             base.Dispose(disposing);
         }
@@ -25,14 +25,14 @@ namespace GameDesktop
         #region Windows Form Designer generated code
         private void InitializeComponent()
         {
-            components = new global::System.ComponentModel.Container();
-            Size = new global::System.Drawing.Size(300, 300);
+            components = new System.ComponentModel.Container();
+            Size = new Size(300, 300);
             Text = "Form1";
         }
         #endregion
         /// <summary>
         /// Runs the message loop until this window closes.
         /// </summary>
-        private static void Main() { global::System.Windows.Forms.Application.Run(new global::GameDesktop.Form1()); }
+        private static void Main() { Application.Run(new Form1()); }
     }
 }

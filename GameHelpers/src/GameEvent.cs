@@ -90,7 +90,7 @@ namespace GameHelpers {
         // Members
         private bool m_state;
         private object m_stateLock;
-        private System.Threading.ManualResetEvent m_event;
+        private ManualResetEvent m_event;
     }
 
 }

@@ -12,7 +12,7 @@ namespace GameGraphicsHelpers.Panels
     /// </summary>
     public abstract class GraphicsPanelBase : Panel, IExtendableGraphics, IGameGraphics, IGameMessage, IGameCulture
     {
-        private GameInterfaces.IExtendableGame m_ieg;
+        private IExtendableGame m_ieg;
         private Mutex m_iegMutex;
         private CultureInfo m_culture;
         private Mutex m_cultureLock;
