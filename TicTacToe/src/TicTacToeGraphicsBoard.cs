@@ -200,7 +200,7 @@ namespace TicTacToe
       {
         MoveList winningMoves = m_board.WinningMoves;
         // A line is drawn only for a full three-square win.
-        if (winningMoves.Count == 3)
+        if (winningMoves.Count == Columns)
         {
           Rectangle board = BoardRectangle;
           TTTMoveBase start = winningMoves[0];
@@ -211,13 +211,13 @@ namespace TicTacToe
           int lastcol = m_board.Column(last.Square.Square);
           // Half a cell of a 3x3 grid, so points land on cell centres; e.g. width 300 gives offset
           // 50 and column 2 maps to x 250.
-          int offset = (int) (board.Width / 6f);          
-          int x1 = (int)(startcol / 3f * board.Width) + 
+          int offset = (int) (board.Width / (2f * Columns));          
+          int x1 = (int)((float)startcol / Columns * board.Width) + 
             board.X + offset;
-          int y1 = (int)(startrow / 3f * board.Height) + 
+          int y1 = (int)((float)startrow / Rows * board.Height) + 
             board.Y + offset;
-          int x2 = (int)(lastcol / 3f * board.Width) + board.X + offset;
-          int y2 = (int)(lastrow / 3f * board.Height) + board.Y + offset;
+          int x2 = (int)((float)lastcol / Columns * board.Width) + board.X + offset;
+          int y2 = (int)((float)lastrow / Rows * board.Height) + board.Y + offset;
           // Draws from the first to the third winning square, which spans the whole line.
           e.Graphics.DrawLine(Pens.Black, x1, y1, x2, y2);
         }
