@@ -172,7 +172,7 @@ namespace TicTacToe
     {
       m_bmt.StopThinking();
       m_board.Clear();
-      // The computer opens as O, so the search starts on the empty board right after clearing.
+      // The player takes O, so the computer opens as X on the board just cleared.
       m_bmt.StartThinking(m_board.Board);
       SetWaitCursor();
     }    

@@ -192,7 +192,6 @@ namespace TicTacToeBoard
       {
         // A winning line holds one square per row or column.
         int[] winners = new int[m_rowsOrColumns];
-        // A winning line holds exactly one square per row or column, hence the array size.
         int   index   = 0;
 
         // Every occupied square is tried as a line start; the position tests below admit only

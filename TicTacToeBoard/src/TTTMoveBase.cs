@@ -7,7 +7,7 @@ namespace TicTacToeBoard
 	/// </summary>
 	public abstract class TTTMoveBase
 	{
-    // Where to place the new piece.
+    // The new piece to place.
     private TTTPieceBase   m_piece  = Empty.SingleEmpty; 
 
     // What square on the board in which to place the new piece.

@@ -55,8 +55,8 @@ namespace GameGraphicsHelpers.Panels
                 {
                     m_culture = value;
                     // Subscribers run while the culture lock is held; a subscriber that reads
-                    // CurrentGameCulture does so on the same thread, and a Mutex allows a thread
-                    // to take it again.
+                    // CurrentGameCulture does so on the same thread, and lock lets a thread take
+                    // it again.
                     this.OnGameRefresh(this, new GameMenuRefreshArgs());
                 }
             }
